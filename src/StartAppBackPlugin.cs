@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class StartAppBackPlugin : MonoBehaviour
+{
+
+	void Start()
+	{
+		StartApp.StartAppWrapper.loadAd();
+	}
+
+	void Update()
+	{
+		if (Input.GetKeyUp(KeyCode.Escape))
+		{
+			// The game quits only when onBackPressed returns false.
+			bool shouldExit = !StartApp.StartAppWrapper.onBackPressed(gameObject.name);
+			if (shouldExit)
+			{
+				exit();
+			}
+		}
+	}
+	void exit() { 
+		Application.Quit (); 
+	}
+
+}
