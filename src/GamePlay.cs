@@ -383,7 +383,7 @@ public class GamePlay : MonoBehaviour
     {
         PlayerPrefs.SetInt("levelnumber", 1);
         PlayerPrefs.SetInt("New", 2);
-        SceneManager.LoadScene("gameplay");
+        SceneManager.LoadScene("Game");
     }
     /// <summary>
     /// Shows only Conversation[t] and advances t; calling it more than Conversation.Length times in

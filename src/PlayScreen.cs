@@ -86,10 +86,9 @@ public class PlayScreen : MonoBehaviour
         {
             PlayerPrefs.SetInt("locknumberFree", PlayerPrefs.GetInt("levelnumberFree"));
         }
-        // Free mode unlocks one button fewer than the stored count, while Stunt and Mission unlock
-        // the full count. For example, a count of 3 opens buttons 0 and 1 here but 0, 1 and 2 in
-        // the other modes. The count must not exceed the array length.
-        for (int i = 0; i < PlayerPrefs.GetInt("locknumberFree") - 1; i++)
+        // Every mode unlocks as many buttons as its stored count; the count must not exceed the
+        // array length.
+        for (int i = 0; i < PlayerPrefs.GetInt("locknumberFree"); i++)
         {
             LockedFree[i].SetActive(false);
             InteractibilityFree[i].interactable = true;
@@ -279,12 +278,14 @@ public class PlayScreen : MonoBehaviour
         }
     }
     /// <summary>
-    /// Stores the car as CarsIndex plus one, so indexes 0 to 8 become Car 1 to 9. The index is
-    /// reset afterward, so the picker must be reopened through a Proceed method.
+    /// Stores the car as CarsIndex plus one, so indexes 0 to 8 become Car 1 to 9, and the weather
+    /// as WeatherIndex plus one. The car index is reset afterward, so the picker must be reopened
+    /// through a Proceed method.
     /// </summary>
     public void SelectedCar()
 
     {
+        PlayerPrefs.SetInt("Weather", WeatherIndex + 1);
 
         if (CarsIndex == 0)
         {
@@ -510,6 +511,37 @@ public class PlayScreen : MonoBehaviour
         }
         Controls[ControlIndex].SetActive(true);
     }
+    /// <summary>
+    /// Weather options run from index 0 to 2; SelectedCar stores them as Weather 1 to 3.
+    /// </summary>
+    public void WeatherNext()
+    {
+        Weathers[WeatherIndex].SetActive(false);
+        WeatherIndex++;
+        if (WeatherIndex == 2)
+        {
+            WeatherNextBack[1].SetActive(false);
+        }
+        if (WeatherIndex >= 1)
+        {
+            WeatherNextBack[0].SetActive(true);
+        }
+        Weathers[WeatherIndex].SetActive(true);
+    }
+    public void WeatherReverse()
+    {
+        Weathers[WeatherIndex].SetActive(false);
+        WeatherIndex--;
+        if (WeatherIndex == 0)
+        {
+            WeatherNextBack[0].SetActive(false);
+        }
+        if (WeatherIndex <= 3)
+        {
+            WeatherNextBack[1].SetActive(true);
+        }
+        Weathers[WeatherIndex].SetActive(true);
+    }
     public void SettingBack()
     {
         if (ControlIndex == 0)
@@ -529,23 +561,23 @@ public class PlayScreen : MonoBehaviour
     }
 
     /// <summary>
-    /// AudioListener.volume takes the value saved before this step, so the global volume stays one
-    /// step behind the bar until the next press. The Slider clamps the value to its own range.
+    /// The bar's new value is saved first, so AudioListener.volume follows the bar at once. The
+    /// Slider clamps the value to its own range.
     /// </summary>
     public void VolumeIncrease()
     {
         VolumeBar.value += 0.1f;
         this.gameObject.GetComponent<AudioSource>().volume = VolumeBar.value;
-        AudioListener.volume = PlayerPrefs.GetFloat("VolumeValue");
         PlayerPrefs.SetFloat("VolumeValue", VolumeBar.value);
+        AudioListener.volume = PlayerPrefs.GetFloat("VolumeValue");
 
     }
     public void VolumeDecrease()
     {
         VolumeBar.value -= 0.1f;
         this.gameObject.GetComponent<AudioSource>().volume = VolumeBar.value;
-        AudioListener.volume = PlayerPrefs.GetFloat("VolumeValue");
         PlayerPrefs.SetFloat("VolumeValue", VolumeBar.value);
+        AudioListener.volume = PlayerPrefs.GetFloat("VolumeValue");
     }
 
     public void RateUs()
