@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -32,5 +33,28 @@ public abstract class Play
         }
     }
 
+    /// <summary>Through the menu as a player: mode, the picks on the car panel, a level, Ads.</summary>
+    protected static void Race(string proceed, string level, params string[] picks)
+    {
+        Run("click PlayScreen.Play", "click PlayScreen." + proceed);
+        Run(picks);
+        Run("click PlayScreen.SelectedCar", "click PlayScreen.CarSelected", "click PlayScreen." + level);
+        Race();
+    }
+
+    /// <summary>Starts a race with the choices already saved, from the menu's Ads button.</summary>
+    protected static void Race()
+    {
+        if (SceneManager.GetActiveScene().name == "Game")
+        {
+            Run("click GamePlay.Home", "wait 0.1");
+        }
+        Run("click PlayScreen.Ads", "wait 8.5");
+    }
+
     protected static GameObject Find(string name) => Host.Find(name);
+
+    protected static bool Shown(string name) => Find(name).activeInHierarchy;
+
+    protected int Count(string printed) => Log.ToString().Split(printed).Length - 1;
 }
