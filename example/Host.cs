@@ -96,11 +96,11 @@ public static class Host
         if (shown != null)
         {
             Console.WriteLine($"{shown.name}: active {shown.activeInHierarchy}, position {shown.transform.position}, rotation {shown.transform.rotation}");
-            foreach (MonoBehaviour script in shown.GetComponents<MonoBehaviour>())
+            foreach (Component part in shown.GetComponents<Component>())
             {
-                foreach (FieldInfo field in script.GetType().GetFields())
+                foreach (FieldInfo field in part.GetType().GetFields())
                 {
-                    Console.WriteLine($"  {script.GetType().Name}.{field.Name} = {Format(field.GetValue(script))}");
+                    Console.WriteLine($"  {part.GetType().Name}.{field.Name} = {Format(field.GetValue(part))}");
                 }
             }
             return;
