@@ -138,31 +138,39 @@ public class MenuTests : Play
     [Fact]
     public void CarPickerStaysInsideTheModesThreeCars()
     {
-        Run("click PlayScreen.Play", "click PlayScreen.ProceedRace");
-        Assert.False(Shown("CarBack"));
-        Run("click PlayScreen.CarsNext", "click PlayScreen.CarsNext");
-        Assert.True(Shown("MenuCar3") && Shown("CarBack"));
-        Assert.False(Shown("CarNext"));
-        Run("click PlayScreen.Mainback", "click PlayScreen.Play", "click PlayScreen.ProceedMission", "click PlayScreen.CarsNext", "click PlayScreen.CarsReverse");
-        Assert.True(Shown("MenuCar7") && Shown("CarNext"));
-        Assert.False(Shown("CarBack"));
-        Run("click PlayScreen.CarsNext", "click PlayScreen.CarsNext");
-        Assert.True(Shown("MenuCar9"));
-        Assert.False(Shown("CarNext"));
+        string[] proceed = { "ProceedRace", "ProceedStunt", "ProceedMission" };
+        for (int mode = 0; mode < 3; mode++)
+        {
+            Run("click PlayScreen.Play", "click PlayScreen." + proceed[mode], "click PlayScreen.CarsNext");
+            Assert.True(Shown("CarNext"));
+            Run("click PlayScreen.CarsNext");
+            Assert.True(Shown("MenuCar" + (3 * mode + 3)) && Shown("CarBack"));
+            Assert.False(Shown("CarNext"));
+            Run("click PlayScreen.CarsReverse");
+            Assert.True(Shown("CarBack"));
+            Run("click PlayScreen.CarsReverse");
+            Assert.True(Shown("MenuCar" + (3 * mode + 1)) && Shown("CarNext"));
+            Assert.False(Shown("CarBack"));
+            Run("click PlayScreen.Mainback");
+        }
     }
 
     [Fact]
     public void CarRangesOpenAtLevelsFourAndSeven()
     {
-        PlayerPrefs.SetInt("levelnumberMission", 4);
-        Host.Start();
-        Run("click PlayScreen.Play", "click PlayScreen.ProceedMission", "click PlayScreen.CarsNext");
-        Assert.False(Shown("CarsRange8"));
-        Run("click PlayScreen.CarsNext");
-        Assert.True(Shown("CarsRange9"));
-        PlayerPrefs.SetInt("locknumberMission", 7);
-        Run("wait 0.02");
-        Assert.False(Shown("CarsRange9"));
+        string[] modes = { "Free", "Stunt", "Mission" };
+        for (int mode = 0; mode < 3; mode++)
+        {
+            PlayerPrefs.SetInt("levelnumber" + modes[mode], 4);
+            Host.Start();
+            Run("click PlayScreen.Play", "click PlayScreen.Proceed" + new[] { "Race", "Stunt", "Mission" }[mode], "click PlayScreen.CarsNext");
+            Assert.False(Shown("CarsRange" + (3 * mode + 2)));
+            Run("click PlayScreen.CarsNext");
+            Assert.True(Shown("CarsRange" + (3 * mode + 3)));
+            PlayerPrefs.SetInt("locknumber" + modes[mode], 7);
+            Run("wait 0.02");
+            Assert.False(Shown("CarsRange" + (3 * mode + 3)));
+        }
     }
 
     [Fact]

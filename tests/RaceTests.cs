@@ -63,14 +63,19 @@ public class RaceTests : Play
     public void FallRespawnsTheCarAtTheSavedCheckpoint()
     {
         Race("ProceedRace", "MissionOne");
-        Run("wait 2", "enter CheckPoint3 InnerPlayer");
-        Assert.Equal(3, PlayerPrefs.GetInt("Checkpoint"));
-        Assert.False(Shown("CheckPoint3Flag"));
-        Run("enter LevelFail InnerPlayer");
-        Assert.Equal(Position("ReSpawn3"), Position("Car1"));
-        Assert.True(Find("Car1").GetComponent<Rigidbody>().isKinematic);
-        Run("wait 0.3");
-        Assert.False(Find("Car1").GetComponent<Rigidbody>().isKinematic);
+        string[] points = { "ReSwapn", "ReSwapn2", "ReSpawn3", "ReSpawn4", "ReSpawn5" };
+        Run("wait 2");
+        for (int checkpoint = 1; checkpoint <= 5; checkpoint++)
+        {
+            Run("enter CheckPoint" + checkpoint + " InnerPlayer");
+            Assert.Equal(checkpoint, PlayerPrefs.GetInt("Checkpoint"));
+            Assert.False(Shown("CheckPoint" + checkpoint + "Flag"));
+            Run("enter LevelFail InnerPlayer");
+            Assert.Equal(Position(points[checkpoint - 1]), Position("Car1"));
+            Assert.True(Find("Car1").GetComponent<Rigidbody>().isKinematic);
+            Run("wait 0.3");
+            Assert.False(Find("Car1").GetComponent<Rigidbody>().isKinematic);
+        }
         Assert.False(Shown("FailDialog"));
     }
 
