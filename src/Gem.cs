@@ -22,7 +22,7 @@ public class Gem : MonoBehaviour
             gameObject.SetActive(false);
             // Gems is static, shared by every gem, and shown by GemShow.
             Gems = Gems + 50;
-            PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash") + Gems);
+            PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash") + 50);
             
         }
     }

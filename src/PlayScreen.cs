@@ -223,10 +223,14 @@ public class PlayScreen : MonoBehaviour
     {
         SettingPanel.SetActive(true);
         MainMenu.SetActive(false);
-        SoundNextBack[0].SetActive(false);
-        SoundNextBack[1].SetActive(true);
-        Sounds[0].SetActive(true);
-        SoundIndex = 0;
+        foreach (GameObject obj in Sounds)
+        {
+            obj.SetActive(false);
+        }
+        SoundIndex = AudioListener.pause ? 1 : 0;
+        SoundNextBack[0].SetActive(SoundIndex == 1);
+        SoundNextBack[1].SetActive(SoundIndex == 0);
+        Sounds[SoundIndex].SetActive(true);
         foreach(GameObject obj in Controls)
         {
             obj.SetActive(false);

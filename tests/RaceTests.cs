@@ -110,6 +110,8 @@ public class RaceTests : Play
         Assert.Equal(50, PlayerPrefs.GetInt("Cash"));
         Assert.Equal("50", Text("GemText"));
         Assert.Equal("50", Text("CashText"));
+        Run("enter Gem2 InnerPlayer");
+        Assert.Equal(100, PlayerPrefs.GetInt("Cash"));
     }
 
     [Fact]
