@@ -19,7 +19,7 @@ public class GamePlay : MonoBehaviour
     /// <summary>
     /// Index of the next Conversation panel for ConvoWait.
     /// </summary>
-    private int t = 0;
+    private int conversationIndex = 0;
     private bool adsProb;
     public static bool next;
     public static bool mode;
@@ -386,8 +386,8 @@ public class GamePlay : MonoBehaviour
         SceneManager.LoadScene("Game");
     }
     /// <summary>
-    /// Shows only Conversation[t] and advances t; calling it more than Conversation.Length times in
-    /// one scene throws.
+    /// Shows only Conversation[conversationIndex] and advances it; calling it more than
+    /// Conversation.Length times in one scene throws.
     /// </summary>
     public void ConvoWait()
     {
@@ -395,8 +395,8 @@ public class GamePlay : MonoBehaviour
         {
             convo.SetActive(false);
         }
-        Conversation[t].SetActive(true);
-        t++;
+        Conversation[conversationIndex].SetActive(true);
+        conversationIndex++;
     }
     
 }
