@@ -13,8 +13,7 @@ public class StartAppBackPlugin : MonoBehaviour
 		if (Input.GetKeyUp(KeyCode.Escape))
 		{
 			// The game quits only when onBackPressed returns false.
-			bool shouldExit = !StartApp.StartAppWrapper.onBackPressed(gameObject.name);
-			if (shouldExit)
+			if (!StartApp.StartAppWrapper.onBackPressed(gameObject.name))
 			{
 				exit();
 			}
