@@ -13,6 +13,6 @@ public class CashShow : MonoBehaviour
     void Update()
     {
         // Read every frame so gem pickups show at once; a missing key shows 0.
-        cash.text = (PlayerPrefs.GetInt("Cash")).ToString("f0");
+        cash.text = PlayerPrefs.GetInt("Cash").ToString("f0");
     }
 }

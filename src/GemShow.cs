@@ -13,6 +13,6 @@ public class GemShow : MonoBehaviour
     void Update()
     {
         // Polled each frame because any Gem can change the static count.
-        Gems.text = (Gem.Gems).ToString("f0");
+        Gems.text = Gem.Gems.ToString("f0");
     }
 }
